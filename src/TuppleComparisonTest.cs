@@ -122,5 +122,14 @@ namespace Lantatec.Data.Tupples.Tests
             Assert.AreEqual(withNull.GetHashCode(), withNull.GetHashCode());
             Assert.AreEqual(different.GetHashCode(), different.GetHashCode());
         }
+
+        [Test]
+        public void AutomaticCompositeKeyNotEqualToNullOrOtherType()
+        {
+            var key = new AutomaticCompositeKey { KeyField1 = "a", KeyField2 = 1, KeyField3 = 2 };
+
+            Assert.IsFalse(key.Equals(null));
+            Assert.IsFalse(key.Equals(new ImplementedCompositeKey { KeyField1 = "a", KeyField2 = 1, KeyField3 = 2 }));
+        }
     }
 }
