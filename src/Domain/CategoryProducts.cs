@@ -1,5 +1,3 @@
-using Lantatec.Data.Tupples.Tests.Domain;
-
 namespace Lantatec.Data.Tupples.Tests.Domain
 {
     /// <summary>
