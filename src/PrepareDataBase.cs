@@ -43,12 +43,12 @@ namespace Lantatec.Data.Tupples.Tests
             using (var session = Core.OpenSession())
             {
                 // Loads every link row and deletes them one by one.
-                var categories = session.CreateCriteria<CategoryProducts>().List<CategoryProducts>();
+                var assignments = session.CreateCriteria<CategoryProducts>().List<CategoryProducts>();
          
 
-                foreach (var category in categories)
+                foreach (var assignment in assignments)
                 {
-                    session.Delete(category);
+                    session.Delete(assignment);
                 }
 
                 session.Flush();
