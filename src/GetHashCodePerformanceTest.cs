@@ -47,7 +47,7 @@ namespace Lantatec.Data.Tupples.Tests
         /// Tests the composite class override of the GetHashCode method.
         /// </summary>
         [Test]
-        public void AutomaticcompositeGetHashCode()
+        public void AutomaticCompositeGetHashCode()
         {
             var keyField1 = FixtureUtil.CreateRandomString();
             var keyField2 = FixtureUtil.CreateRandomInt();
