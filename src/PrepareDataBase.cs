@@ -105,7 +105,7 @@ namespace Lantatec.Data.Tupples.Tests
         {
             using (var session = Core.OpenSession())
             {
-                // Guarantees there are enought categories.
+                // Guarantees there are enough categories.
                 for (int i = 0; i < 10; i++)
                 {
                     var category = new Category { Name = Core.GenerateSentence() };

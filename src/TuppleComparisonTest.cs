@@ -99,7 +99,7 @@ namespace Lantatec.Data.Tupples.Tests
         }
 
         /// <summary>
-        /// Tests the composite class override of the GetHaseCode method.
+        /// Tests the composite class override of the GetHashCode method.
         /// </summary>
         [Test]
         public void AutomaticCompositeKeyGetHashCode()
